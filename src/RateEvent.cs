@@ -1,0 +1,9 @@
+using UnityEngine;
+using System;
+[Serializable]
+public class RateEvent {
+
+	public string RateEventName;
+	public int RateEventLimit;
+
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class StoreSceneHandler : MonoBehaviour
+{	
+	void Start () {
+	}
+	
+	public void StoreBackPressed()
+	{
+		// Returns to whichever scene set StoreBackScene before opening the store.
+		MASHApplication.LoadLevel(	PlayerPrefs.GetString("StoreBackScene"));
+	}
+	
+	void Update () {
+	
+	}
+}
