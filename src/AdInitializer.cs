@@ -252,11 +252,19 @@ public class AdInitializer : MonoBehaviour
     public static void ShowUnityAdIncentivizedGetCoins()
     {
         Debug.Log("ShowUnityAdIncentivizedGetCoins");
+        if (Advertisement.isReady("rewardedVideo"))
+        {
+            Advertisement.Show("rewardedVideo", new ShowOptions { pause = true, resultCallback = HandleShowResultGetCoins });
+        }
     }
 
     public static void ShowUnityAdIncentivized()
     {
         Debug.Log("ShowUnityAdIncentivized");
+        if (Advertisement.isReady("rewardedVideo"))
+        {
+            Advertisement.Show("rewardedVideo", new ShowOptions { pause = true, resultCallback = HandleShowResult });
+        }
     }
 
     public static void HandleShowResultGetCoins(ShowResult result)
@@ -339,9 +347,20 @@ public class AdInitializer : MonoBehaviour
 
     public static void ShowAdWithEventType(AdvertisementEventType t)
     {
+        CurrentFailureIndex = 0;
+        ShowAdWithAdEvent(AdvertisementHandler.GetInstance().GetAdTypeToShowAtAdEvent(t));
     }
     public static void ShowAdWithAdEvent(AdvertisementType typeToShow)
     {
+        switch (typeToShow)
+        {
+            case AdvertisementType.Admob: ShowAdmobIntestetial(); break;
+            case AdvertisementType.Chartboost: ShowChartboost(); break;
+            case AdvertisementType.UnityAd: ShowUnityAds(); break;
+            case AdvertisementType.AppLovin: ShowAppLovinInterstetial(); break;
+            case AdvertisementType.AdColony: ShowAdColonyInterstetial(); break;
+            case AdvertisementType.Vungle: ShowVungleAd(); break;
+        }
     }
 
     #region ADvertisementShowType
@@ -396,6 +415,25 @@ public class AdInitializer : MonoBehaviour
     #region IndividualPlaces
     public static void ShowAdmobIntestetial()
     {
+        if (PlayerPrefs.GetInt("RemoveAds") == 1)
+        {
+            return;
+        }
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+        }
+        else
+        {
+            if (IncrementAndTestFailure())
+            {
+                ShowAdOnAdFailure(AdvertisementType.Admob);
+            }
+            else
+            {
+                Debug.Log("Reached Failure Limit, NO AD SHOWN");
+            }
+        }
     }
 
     public static void ShowChartboost()
@@ -482,6 +520,25 @@ public class AdInitializer : MonoBehaviour
 
     public static void ShowAdColonyInterstetial()
     {
+        if (PlayerPrefs.GetInt("RemoveAds") == 1)
+        {
+            return;
+        }
+        if (AdColonyAdHandler.HasInterstitial())
+        {
+            AdColonyAdHandler.ShowInterstitial();
+        }
+        else
+        {
+            if (IncrementAndTestFailure())
+            {
+                ShowAdOnAdFailure(AdvertisementType.AdColony);
+            }
+            else
+            {
+                Debug.Log("Reached Failure Limit, NO AD SHOWN");
+            }
+        }
     }
 
     public static void ShowVungleAd()
@@ -723,6 +780,20 @@ public class AdInitializer : MonoBehaviour
     public static void MoreAppsButtonPress()
     {
         Debug.Log("AdInitializer MoreAppsButtonPress");
+        switch (ApplicationUploadBrand)
+        {
+            case Brand.MASH: Application.OpenURL(MORE_APPS_URL_MASH); break;
+            case Brand.ZENSALIO: Application.OpenURL(MORE_APPS_URL_ZENSALIO); break;
+            case Brand.LORNETEC: Application.OpenURL(MORE_APPS_URL_LORNETEC); break;
+            case Brand.ZENMENO: Application.OpenURL(MORE_APPS_URL_ZENMENO); break;
+            case Brand.ZAPPY: Application.OpenURL(MORE_APPS_URL_ZAPPY); break;
+            case Brand.TORTAVIK: Application.OpenURL(MORE_APPS_URL_TORTAVIK); break;
+            case Brand.ZALTENEX: Application.OpenURL(MORE_APPS_URL_ZALTENEX); break;
+            case Brand.SELLENEX: Application.OpenURL(MORE_APPS_URL_SELLENEX); break;
+            case Brand.WELDARO: Application.OpenURL(MORE_APPS_URL_WELDARO); break;
+            case Brand.STAIN: Application.OpenURL(MORE_APPS_URL_STAIN); break;
+            case Brand.JS: Application.OpenURL(MORE_APPS_URL_JS); break;
+        }
     }
 
     public static void FBButtonClick()
@@ -762,6 +833,7 @@ public class AdInitializer : MonoBehaviour
 
     public static void RateUsButtonPress()
     {
+        Application.OpenURL("https://play.google.com/store/apps/details?id=" + GetbundleIdentifier());
     }
     #endregion
     private void Update()

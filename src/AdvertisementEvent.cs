@@ -28,7 +28,8 @@ public enum AdvertisementEventType
     AbilitySelectionScene,
     OtherGameSelect,
     StoreScene,
-    SelectionScene
+    SelectionScene,
+    Default
 };
 
 [Serializable]

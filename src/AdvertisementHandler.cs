@@ -57,10 +57,11 @@ public class AdvertisementHandler
 				catch(Exception f){
 					Debug.LogError("No File Found At Assets As Well... Trying To Save Hard Coded XML To Storage");
 					string filedata = GetFileXMLData();
-					// This writes the file but does not load it into xml.
 					ReplaceLocalXMLFileWithFileData(filedata);
+					xml.LoadXml(filedata);
 				}
 			}
+			LoadAdsSettingsFromXMLDocument(xml);
 			Debug.Log("Offline File With Data is :( Still Working");
 			Debug.Log("Loading Of All Files Done");
 		}
@@ -309,6 +310,10 @@ public class AdvertisementHandler
 
 
 	public void ReadFileFromXMLData(string data){
+		XmlDocument xml = new XmlDocument();
+		xml.LoadXml(data);
+		LoadAdsSettingsFromXMLDocument(xml);
+		ReplaceLocalXMLFileWithFileData(data);
 	}
 
 
@@ -401,6 +406,11 @@ public class AdvertisementHandler
 	}
 	
 	/// <summary>
+	/// The server folder that holds the online ads settings files.
+	/// </summary>
+	public static string AdSettingsServerURL = "http://obnetro.co.uk/advertisement_settings/";
+
+	/// <summary>
 	/// /////Loads Ads Settings From Online Url
 	/// Need To Create Settings File With Name As Bundle Identifier And Placed OnlineServer
 	/// If File With Bundle Identifier Is Not Found On Server It Tries To Search Default_{Brand} File
@@ -409,7 +419,7 @@ public class AdvertisementHandler
 	public IEnumerator LoadAdvertisementSettingsOnline(){
 		
 		Debug.Log ("Requesting For Online File");
-		string fileURL = "http://obnetro.co.uk/advertisement_settings/"+AdInitializer.GetbundleIdentifier()+".xml";
+		string fileURL = AdSettingsServerURL+AdInitializer.GetbundleIdentifier()+".xml";
 		
 		WWW www = new WWW (fileURL);
 		yield return www;
@@ -423,7 +433,7 @@ public class AdvertisementHandler
 		} else {
 			string brand = AdInitializer.ApplicationUploadBrand.ToString();
 			
-			string UrlNext = "http://obnetro.co.uk/advertisement_settings/Default_"+brand+".xml"; 
+			string UrlNext = AdSettingsServerURL+"Default_"+brand+".xml"; 
 			Debug.Log("No Ads File With Package Name Found  Trying To Read Default XML File With Path "+UrlNext);
 			
 			WWW www2 = new WWW (UrlNext);

@@ -7,9 +7,6 @@ public class CoinsDiamondsDisplayCount : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Every time this component starts, TotalCoins is reset to 0 in PlayerPrefs. TotalDiamonds
-		// is left as it is.
-		PlayerPrefs.SetInt("TotalCoins", 0);
 	}
 	
 	// Update is called once per frame

@@ -23,6 +23,7 @@ public class MainMenuButtons : MonoBehaviour {
 
 	public void ShowGameCompleteAd()
 	{
+		AdInitializer.ShowGameCompleteScreenAdd();
 	}
 	
 	public void StoreButtonPressed()
@@ -50,6 +51,7 @@ public class MainMenuButtons : MonoBehaviour {
 	}
 	public void MoreAppsButtonClick()
 	{
+		AdInitializer.MoreAppsButtonPress();
 	}
 	/// <summary>
 	/// Despite the name, this toggles the background music and relabels the Rate Us button texts.
@@ -90,16 +92,20 @@ public class MainMenuButtons : MonoBehaviour {
 	}
 	public void MoreAppsCBButtonClick()
 	{
+		AdInitializer.ShowCBMoreApps();
 	}
 	public void openThisURL(string st)
 	{
+		Application.OpenURL(st);
 	}
 	
 	public void FBButtonClick()
 	{
+		AdInitializer.FBButtonClick();
 	}
 	public void TwitterButtonClick()
 	{
+		AdInitializer.TwitterButtonClick();
 	}
 	public void GPlusButtonClick()
 	{

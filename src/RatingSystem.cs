@@ -96,9 +96,15 @@ public class RatingSystem : MonoBehaviour
 			PlayerPrefs.SetInt("LaunchedCount",PlayerPrefs.GetInt("LaunchedCount")+1);
 			LaunchCount = PlayerPrefs.GetInt("LaunchedCount");
 			// When a condition passes, TestLaunchConditions resets the matching clock or count.
-			if(TestLaunchConditions()!=RatingDialogueType.None)
+			RatingDialogueType launchType = TestLaunchConditions();
+			if(launchType!=RatingDialogueType.None)
 			{
 				Debug.Log("Launch Conditions passed");
+				if(PlayerPrefs.GetInt("RatingSystemDisabled") !=1)
+				{
+					ShowRatingUnconditionaly();
+					RatingDialogueInstance.GetComponent<RatingDialogueHandler>().Type = launchType;
+				}
 			}
 			// Saved after the test, so the next launch measures from this one.
 			PlayerPrefs.SetString("LastLaunchTime",dt.ToString());

@@ -3,6 +3,7 @@ using UnityEngine;
 public class StoreSceneHandler : MonoBehaviour
 {	
 	void Start () {
+		AdInitializer.StoreSceneEntred();
 	}
 	
 	public void StoreBackPressed()
