@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -17,6 +18,12 @@ public abstract class GameTest : IDisposable
     protected readonly string Data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid());
     protected string StoredSettings => Data + "/" + AdInitializer.GetbundleIdentifier() + ".xml";
 
+    // The scripts' static fields as a new process holds them.
+    static readonly Dictionary<FieldInfo, object> FirstValues = typeof(AdInitializer).Assembly.GetTypes()
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly && !f.DeclaringType.IsGenericTypeDefinition)
+        .ToDictionary(f => f, f => f.GetValue(null));
+
     protected GameTest() { Launch(); }
 
     public void Dispose() { Directory.Delete(Data, true); }
@@ -24,12 +31,7 @@ public abstract class GameTest : IDisposable
     /// <summary>Starts the app again on the same device.</summary>
     protected void Launch()
     {
-        foreach (Type type in typeof(AdInitializer).Assembly.GetTypes())
-        {
-            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var field in FirstValues) field.Key.SetValue(null, field.Value);
         Host.Reset(Data);
         Program.RegisterScenes();
         AdvertisementHandler.AdSettingsServerURL = "http://127.0.0.1:9/advertisement_settings/";
