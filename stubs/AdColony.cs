@@ -1,5 +1,5 @@
 // Stand-in for the AdColony SDK. Nothing is ready before Configure; an interstitial requested for
-// a configured zone arrives at the next frame, a show uses it up, and its closed event fires as a
+// a configured zone arrives at the end of the frame, a show uses it up, and its closed event fires as a
 // viewer closes it.
 using System;
 using System.Linq;

@@ -1,5 +1,5 @@
 // Stand-in for the AppLovin SDK. Nothing is ready before InitializeSdk; a preloaded interstitial is
-// ready at the next frame and a show uses it up. The banner shows once the SDK is initialised.
+// ready at the end of the frame and a show uses it up. The banner shows once the SDK is initialised.
 using System;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-in for ChartboostSDK, the Chartboost SDK. What is cached is ready at the next frame; a
+// Stand-in for ChartboostSDK, the Chartboost SDK. What is cached is ready at the end of the frame; a
 // show uses it up, and an interstitial's dismissed event fires as a viewer closes it.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for GoogleMobileAds.Api, the AdMob SDK. An ad loads at the next frame, as the SDK
+// Stand-in for GoogleMobileAds.Api, the AdMob SDK. An ad loads at the end of the frame, as the SDK
 // answers later; AdRequest.NoFill, set by a test, makes every load fail instead. A shown
 // interstitial is used up, and its closed event fires as a viewer closes it.
 using System;

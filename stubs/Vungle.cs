@@ -1,5 +1,5 @@
-// Stand-in for the Vungle SDK. Nothing is ready before init; then an ad is cached at the next
-// frame, a play uses it up, and the SDK caches the next one itself.
+// Stand-in for the Vungle SDK. Nothing is ready before init; then an ad is cached at the end of
+// the frame, a play uses it up, and the SDK caches the next one itself.
 using System;
 using UnityEngine;
 
