@@ -176,7 +176,6 @@ namespace UnityEngine
         public static bool Frame()
         {
             gameTime += 0.1f * Time.timeScale;
-            foreach (GameObject go in objects.ToList()) Wake(go);
             List<Component> live = Active().SelectMany(go => go.components).ToList();
             foreach (Component c in live)
                 if (!c.started && !c.Gone && c.gameObject.activeInHierarchy) { c.started = true; Call(c, "Start"); }
