@@ -21,7 +21,12 @@ namespace UnityEngine
         internal bool destroyed;
         internal virtual bool Gone => destroyed;
 
-        public static void Destroy(Object obj) { Host.Destroy((GameObject)obj); }
+        public static void Destroy(Object obj)
+        {
+            GameObject go = (GameObject)obj;
+            if (go is object && go.activeInHierarchy && !Host.loading) Host.Shown(go, false);
+            Host.Destroy(go);
+        }
         public static void DestroyObject(Object obj) { Destroy(obj); }
         public static Object Instantiate(Object original) { return Host.Clone((GameObject)original, null); }
         public static T FindObjectOfType<T>() where T : Object { return Host.Active().SelectMany(go => go.components).OfType<T>().FirstOrDefault(); }
@@ -85,7 +90,12 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
         internal bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public void SetActive(bool value) { active = value; Host.Wake(this); }
+        public void SetActive(bool value)
+        {
+            if (value != active) Host.Shown(this, value);
+            active = value;
+            Host.Wake(this);
+        }
 
         public T AddComponent<T>() where T : Component
         {
@@ -123,6 +133,7 @@ namespace UnityEngine
         static List<Action> later = new List<Action>();
         static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static bool building;
+        internal static bool loading;
         static string pendingScene;
         internal static float gameTime;
         internal static KeyCode? key;
@@ -158,11 +169,16 @@ namespace UnityEngine
                 Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
                 return;
             }
-            foreach (GameObject go in objects.ToList()) if (!kept.Contains(Root(go))) Destroy(go);
-            Console.WriteLine("[Scene] " + name + " loaded");
-            building = true;
-            try { build(); } finally { building = false; }
-            foreach (GameObject go in objects.ToList()) Wake(go);
+            building = loading = true;
+            try
+            {
+                foreach (GameObject go in objects.ToList()) if (!kept.Contains(Root(go))) Destroy(go);
+                Console.WriteLine("[Scene] " + name + " loaded");
+                build();
+                building = false;
+                foreach (GameObject go in objects.ToList()) Wake(go);
+            }
+            finally { building = loading = false; }
         }
 
         /// <summary>Takes an object and its children out of the scene, as an asset to instantiate.</summary>
@@ -219,6 +235,15 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Active() { return objects.Where(go => !go.destroyed && go.activeInHierarchy).ToList(); }
         internal static IEnumerable<GameObject> Tree(GameObject go) { return new[] { go }.Concat(go.transform.children.SelectMany(t => Tree(t.gameObject))); }
         static GameObject Root(GameObject go) { return go.transform.parent == null ? go : Root(go.transform.parent.gameObject); }
+
+        /// <summary>Prints an object of the running scene that is shown or hidden, by its path from its root.</summary>
+        internal static void Shown(GameObject go, bool value)
+        {
+            if (building || go.destroyed || !objects.Contains(go)) return;
+            string path = go.name;
+            for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.gameObject.name + "/" + path;
+            Console.WriteLine((value ? "[Shown] " : "[Hidden] ") + path);
+        }
 
         internal static void Wake(GameObject go)
         {
