@@ -185,7 +185,7 @@ public class AdInitializer : MonoBehaviour
             }
             catch (Exception e)
             {
-                Debug.Log("Error Initializing Ads");
+                Debug.Log("Error Initializing Ads " + e);
             }
         }
      }
@@ -489,7 +489,9 @@ public class AdInitializer : MonoBehaviour
             }
         }
         catch (Exception e)
-        { }
+        {
+            Debug.Log("Error Showing Unity Ads " + e);
+        }
     }
     /// <summary>
     /// Preloads after a show or after handing off to another network, but not after the failure

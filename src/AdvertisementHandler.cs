@@ -357,6 +357,12 @@ public class AdvertisementHandler
 						toreturn=AdvertisementEventType.GameplayExitDialogue;
 						break;
 		default:
+			// Any other event is matched by its own name.
+			foreach(AdvertisementEventType t in Enum.GetValues(typeof(AdvertisementEventType))){
+				if(t.ToString().ToLower()==str){
+					toreturn=t;
+				}
+			}
 			break;
 				
 		}

@@ -35,6 +35,7 @@ public class AdvertisementSettingsReadTest : MonoBehaviour {
 		WWW www = new WWW (url);
 		yield return www;
 		Debug.Log ("File Data 2");
+		www.Dispose ();
 	}
 
 	public void ShowAllAds(){

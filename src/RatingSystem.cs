@@ -60,7 +60,7 @@ public class RatingSystem : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		if (instance == null)
+		if (instance == null || instance == this)
 		{
 			Debug.Log("This Will Get Called One Time Only, No Matter What Happens");
 			instance = this;

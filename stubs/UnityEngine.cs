@@ -369,8 +369,8 @@ namespace UnityEngine
 
     public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
 
-    /// <summary>A real HTTP GET of its URL, finished when constructed.</summary>
-    public class WWW
+    /// <summary>A real HTTP GET of its URL, finished when constructed, so Dispose has nothing left to release.</summary>
+    public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         public string text;
@@ -387,6 +387,8 @@ namespace UnityEngine
             }
             catch (Exception e) { error = e.GetBaseException().Message; }
         }
+
+        public void Dispose() { }
     }
 
     /// <summary>The Android device's Java side: each call is printed.</summary>

@@ -82,9 +82,10 @@ public class AdTests : GameTest
         Assert.Equal(AdvertisementType.Vungle, AdvertisementHandler.GetInstance().GetAdTypeToShowAtAdEvent(AdvertisementEventType.GameStart));
         Assert.True(File.Exists(StoredSettings));
 
-        File.WriteAllText(StoredSettings, Settings(Event("GameStart", "AdColony")));
+        File.WriteAllText(StoredSettings, Settings(Event("GameStart", "AdColony") + Event("MainMenu", "Vungle")));
         Launch();
         Assert.Equal(AdvertisementType.AdColony, AdvertisementHandler.GetInstance().GetAdTypeToShowAtAdEvent(AdvertisementEventType.GameStart));
+        Assert.Equal(AdvertisementType.Vungle, AdvertisementHandler.GetInstance().GetAdTypeToShowAtAdEvent(AdvertisementEventType.MainMenu));
     }
 
     [Fact]

@@ -16,6 +16,23 @@ public class SceneTests : GameTest
         Assert.NotNull(Find<StoreSceneHandler>());
     }
 
+    [Fact]
+    public void SingletonsFoundThroughInstanceBeforeTheirAwakeSurviveTheNextLoad()
+    {
+        Host.Scene("Singletons", () =>
+        {
+            new GameObject("UnitySingleton").AddComponent<UnitySingleton>();
+            new GameObject("RatingSystem").AddComponent<RatingSystem>();
+            new GameObject("Test").AddComponent<UnitySingletonGetTest>().GetInstance();
+            Assert.NotNull(RatingSystem.Instance);
+        });
+        Load("Singletons");
+        Load("Store");
+        Assert.NotNull(Find<UnitySingleton>());
+        Assert.NotNull(Find<RatingSystem>());
+        Assert.Equal(1, PlayerPrefs.GetInt("LaunchedCount"));
+    }
+
     [Theory]
     [InlineData(3, 3)]
     [InlineData(0, 1)]
