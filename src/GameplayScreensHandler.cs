@@ -96,15 +96,15 @@ public class GameplayScreensHandler : MonoBehaviour {
 		{
 			// Increase Level Count
 
-			int val1 = PlayerPrefs.GetInt("UnlockedLevelsCount");
-			int val2 = PlayerPrefs.GetInt("SelectedLevel");
-			int val3 = PlayerPrefs.GetInt("TotalLevels");
+			int unlockedLevelsCount = PlayerPrefs.GetInt("UnlockedLevelsCount");
+			int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
+			int totalLevels = PlayerPrefs.GetInt("TotalLevels");
 
 			// Unlocks only when the finished level is the newest unlocked one and not the last.
 			// Example: selected 4, unlocked 5, total 10 gives unlocked 6.
-			if(val2 +1 == val1 && val2 +1 < val3)
+			if(selectedLevel +1 == unlockedLevelsCount && selectedLevel +1 < totalLevels)
 			{
-				PlayerPrefs.SetInt("UnlockedLevelsCount",val1 + 1);
+				PlayerPrefs.SetInt("UnlockedLevelsCount",unlockedLevelsCount + 1);
 			}
 
 
@@ -156,12 +156,12 @@ public class GameplayScreensHandler : MonoBehaviour {
 	/// </summary>
 	public void NextLevelButtonPressed()
 	{
-		int val2 = PlayerPrefs.GetInt("SelectedLevel");
-		int val3 = PlayerPrefs.GetInt("TotalLevels");
+		int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
+		int totalLevels = PlayerPrefs.GetInt("TotalLevels");
 
-		if(val2 < val3 -1)
+		if(selectedLevel < totalLevels -1)
 		{
-			PlayerPrefs.SetInt("SelectedLevel",val2 + 1);
+			PlayerPrefs.SetInt("SelectedLevel",selectedLevel + 1);
 		}
 
 		RestartButtonPressed();

@@ -59,7 +59,7 @@ public class MainMenuButtons : MonoBehaviour {
 	public void RateUsButtonClick()
 	{
 		
-        int val = PlayerPrefs.GetInt("CloseSound");
+        int closeSound = PlayerPrefs.GetInt("CloseSound");
 
         Debug.Log("音乐开关");        
         AndroidJavaClass audioClass = new AndroidJavaClass("org.roid.util.MediaSwitcher");
@@ -69,13 +69,13 @@ public class MainMenuButtons : MonoBehaviour {
 
         // CloseSound 1 means music on; any other stored value, including the unset 0, turns music
         // on when pressed.
-        if (val == 1){
+        if (closeSound == 1){
 			
             PlayerPrefs.SetInt("CloseSound",2);
             audioClass.CallStatic("stop");
             Text[] texts = GameObject.Find("Rate Us").GetComponentsInChildren<Text>();
-            foreach(Text text1 in texts){
-                text1.text = "音乐：关";
+            foreach(Text text in texts){
+                text.text = "音乐：关";
             }
 			
 		}else
@@ -85,8 +85,8 @@ public class MainMenuButtons : MonoBehaviour {
             // file.
             audioClass.CallStatic("play",jobject,"bgm.mp3");
             Text[] texts = GameObject.Find("Rate Us").GetComponentsInChildren<Text>();
-            foreach(Text text1 in texts){
-                text1.text = "音乐：开";
+            foreach(Text text in texts){
+                text.text = "音乐：开";
             }
 		}
 	}

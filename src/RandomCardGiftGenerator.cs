@@ -64,15 +64,15 @@ public class RandomCardGiftGenerator : MonoBehaviour {
 
 	public void GiveRandomGiftWithSelectedLevel()
 	{
-		int val1 = PlayerPrefs.GetInt("SelectedLevel");
-		int val2 = PlayerPrefs.GetInt("TotalLevels");
+		int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
+		int totalLevels = PlayerPrefs.GetInt("TotalLevels");
 
 		// Level fraction scaled by tier count. Example: level 5 of 10 with 4 tiers gives 2. A
 		// TotalLevels of 0 makes the division invalid.
-		float val3 = (float)val1/(float)val2;
-		float val4 = (val3)*GetTotalTiersCount();
-		Debug.Log("Selected Tier is " + val1  + "  Tier " + val2);
-		GiveRandomGiftFromTier((int)val4);
+		float levelFraction = (float)selectedLevel/(float)totalLevels;
+		float tier = (levelFraction)*GetTotalTiersCount();
+		Debug.Log("Selected Tier is " + selectedLevel  + "  Tier " + totalLevels);
+		GiveRandomGiftFromTier((int)tier);
 	}
 
 	public int GetTotalTiersCount()

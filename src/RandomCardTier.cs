@@ -22,42 +22,42 @@ public class RandomCardTier   {
 	public string GiveRandomGift()
 	{
 
-		int huinToGive = UnityEngine.Random.Range(0,3);
+		int giftType = UnityEngine.Random.Range(0,3);
 
 
 		string giftName = string.Empty;
-		if(huinToGive == 0)
+		if(giftType == 0)
 		{
 			// The chosen list must not be empty or the index throws.
-			int pId = UnityEngine.Random.Range(0,ProductIds.Length);
-			int val1 = ProductIds[pId];
+			int productIndex = UnityEngine.Random.Range(0,ProductIds.Length);
+			int productId = ProductIds[productIndex];
 			// Requires a ProductsPurchaseHandler in the scene, and each id must index its Products
 			// array.
 			ProductsPurchaseHandler Purchase = GameObject.FindObjectOfType<ProductsPurchaseHandler>().GetComponent<ProductsPurchaseHandler>();
-			ProductInfo Info = Purchase.Products[val1];
+			ProductInfo Info = Purchase.Products[productId];
 
 			// A gifted product counts as a purchase even for an already owned non-consumable.
 			Info.UpdatePurchase();
 			giftName = "Congratulations You Have Recieved " + Info.ProductName;
 		}
-		if(huinToGive == 1)
+		if(giftType == 1)
 		{
-			int CoinVal = UnityEngine.Random.Range(0,Coins.Length);
-			int val1 = Coins[CoinVal];
+			int coinIndex = UnityEngine.Random.Range(0,Coins.Length);
+			int coins = Coins[coinIndex];
 
-			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins") + val1);
+			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins") + coins);
 
-			giftName =  "Congratulations You Have Recieved " + val1 + " Coins";
+			giftName =  "Congratulations You Have Recieved " + coins + " Coins";
 
 		}
-		if(huinToGive == 2)
+		if(giftType == 2)
 		{
-			int DiamondVal = UnityEngine.Random.Range(0,Diamonds.Length);
-			int val1 = Diamonds[DiamondVal];
-			PlayerPrefs.SetInt("TotalDiamonds",PlayerPrefs.GetInt("TotalDiamonds") + val1);
+			int diamondIndex = UnityEngine.Random.Range(0,Diamonds.Length);
+			int diamonds = Diamonds[diamondIndex];
+			PlayerPrefs.SetInt("TotalDiamonds",PlayerPrefs.GetInt("TotalDiamonds") + diamonds);
 
 			
-			giftName =  "Congratulations You Have Recieved " + val1 + " Diamonds";
+			giftName =  "Congratulations You Have Recieved " + diamonds + " Diamonds";
 		}
 		Debug.Log(giftName);
 		return giftName;
