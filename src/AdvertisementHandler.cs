@@ -126,7 +126,7 @@ public class AdvertisementHandler
 			int k=0;
 			for(int j=0;j<AdvertisementTypeNodeList.Count;j++){
 				
-				XmlNode xnn = AdvertisementTypeNodeList[j] as XmlNode;
+				XmlNode xnn = AdvertisementTypeNodeList[j];
 				Debug.Log("1"+xnn.Name);
 				if(xnn.Name=="AdvertisementType"){
 					k++;
@@ -162,7 +162,7 @@ public class AdvertisementHandler
 			// SkipCount is optional. If it is missing or not a number, the exception is logged and
 			// the field keeps its default.
 			try {
-				string skipCount = ((XmlNode)AdElement ["SkipCount"]).InnerText;
+				string skipCount = AdElement ["SkipCount"].InnerText;
 				AdEvents [i].SkipCount = Int32.Parse (skipCount);
 			} 
 			catch (Exception s) {
@@ -176,7 +176,7 @@ public class AdvertisementHandler
 			int k=0;
 			for (int j=0;j<AdvertisementTypeNodeList.Count;j++) {
 				
-				XmlNode xnn = AdvertisementTypeNodeList [j] as XmlNode;
+				XmlNode xnn = AdvertisementTypeNodeList [j];
 				
 				XmlElement xne = xnn as XmlElement;
 				
@@ -184,7 +184,7 @@ public class AdvertisementHandler
 					AdEvents [i].Advertisements [k] = new AdvertisementInfo ();
 					XmlAttribute nameAttribute = xne.GetAttributeNode ("Name");
 					string adTypeName = nameAttribute.InnerXml;
-					string percentage = ((XmlNode)xne ["Percentage"]).InnerText;
+					string percentage = xne ["Percentage"].InnerText;
 					AdvertisementType t = GetAdType (adTypeName);
 					
 					AdEvents [i].Advertisements [k].Type = t;
@@ -231,7 +231,7 @@ public class AdvertisementHandler
 				XmlNodeList stack = element.ChildNodes;
 				for(int j=0;j<stack.Count;j++){
 
-					XmlNode xnn = stack[j] as XmlNode;
+					XmlNode xnn = stack[j];
 					
 					XmlElement xne = xnn as XmlElement;
 					

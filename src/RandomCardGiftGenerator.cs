@@ -69,8 +69,8 @@ public class RandomCardGiftGenerator : MonoBehaviour {
 
 		// Level fraction scaled by tier count. Example: level 5 of 10 with 4 tiers gives 2. A
 		// TotalLevels of 0 makes the division invalid.
-		float levelFraction = (float)selectedLevel/(float)totalLevels;
-		float tier = (levelFraction)*GetTotalTiersCount();
+		float levelFraction = (float)selectedLevel/totalLevels;
+		float tier = levelFraction*GetTotalTiersCount();
 		Debug.Log("Selected Tier is " + selectedLevel  + "  Tier " + totalLevels);
 		GiveRandomGiftFromTier((int)tier);
 	}

@@ -49,9 +49,8 @@ public class SelectionSceneButtons : MonoBehaviour {
 		// Level 1 is always unlocked: a stored 0 becomes 1 and is saved.
 		if(UnlockedLevelsCount ==0)
 		{
-			int	i =1;
-			UnlockedLevelsCount =i;
-			PlayerPrefs.SetInt("UnlockedLevelsCount",i);
+			UnlockedLevelsCount =1;
+			PlayerPrefs.SetInt("UnlockedLevelsCount",UnlockedLevelsCount);
 
 		}
 		// The active parent needs exactly TotalLevels children. Extra children overflow the array,
